@@ -14,4 +14,7 @@ public class CloudStrategyAttribute : Attribute
 	{
 		Version = version;
 	}
+	public CloudStrategyAttribute(CloudStrategy version) : this((int)version)
+	{
+	}
 }

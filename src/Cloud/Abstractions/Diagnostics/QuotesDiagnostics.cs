@@ -18,6 +18,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Diagnostics
 
         public QuotesDiagnostics(int digits)
         {
+            Digits = digits;
         }
 
         public QuotesDiagnostics()

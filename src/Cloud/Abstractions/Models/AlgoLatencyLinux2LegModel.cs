@@ -459,6 +459,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
                 // Digits is copied first, so Point_ and PointInv_ follow the new precision on
                 // their next read.
                 this.Digits = source.Digits;
+                this.IpLinux = source.IpLinux;
                 // This reads private members of source. That is allowed because source is the same
                 // class.
                 this.MinImpulse = source.MinImpulse;
@@ -482,6 +483,11 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
                 this.Type = source.Type;
                 this.HiddenToxicControl.From(source.HiddenToxicControl);
                 this.Volume1.From(source.Volume1);
+                this.VolumeTrade = source.VolumeTrade;
+                this.Symbol2 = source.Symbol2;
+                this.VolumeTrade2 = source.VolumeTrade2;
+                this.OpenGap = source.OpenGap;
+                this.CloseGap = source.CloseGap;
                 this.Volume2.From(source.Volume2);
                 this.ProfitNormalization = source.ProfitNormalization;
                 this.Shifter.From(source.Shifter);

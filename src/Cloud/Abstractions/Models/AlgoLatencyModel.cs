@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
-using Braritro.Private7.Extentions;
-using Braritro.Private7.ProtoBuf;
 
 namespace Braritro.Private7.Cloud.Abstractions.Models
 {

@@ -9,5 +9,6 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         ByFastSpreadAv,
         ByFastVolatility,
         BySlowVolatility,
+        FixedThreshold,
     }
 }

@@ -6,6 +6,12 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
 
         Hidden,
 
-        Visible
+        Visible,
+
+        Invisible = Hidden,
+
+        UsePoints = Hidden,
+
+        NormalizedAndUsePoints = Visible
     }
 }

@@ -86,7 +86,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// <summary>
         /// This governs PeriodMs, which is in milliseconds. The default of 30000 is 30 seconds.
         /// </summary>
-        public bool PeriodInSecondsVisibility() => PeriodType != MomentumPeriodTypes.Ticks;
+        public bool PeriodMsVisibility() => PeriodType != MomentumPeriodTypes.Ticks;
 
         public bool WaitingToBeFilled
         {

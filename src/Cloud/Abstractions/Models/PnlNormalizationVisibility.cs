@@ -7,5 +7,11 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         Hidden,
 
         Visible,
+
+        Invisible = Hidden,
+
+        Unified = Hidden,
+
+        NormalizedAndUseUnified = Visible,
     }
 }

@@ -86,6 +86,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         public void From(SlippageControlModel source)
         {
             Enabled = source.Enabled;
+            SlippageControlPt = source.SlippageControlPt;
             MaxExecutionsCountAboveThreshold = source.MaxExecutionsCountAboveThreshold;
             MaxConsecutiveExecutionsCountAboveThreshold = source.MaxConsecutiveExecutionsCountAboveThreshold;
         }

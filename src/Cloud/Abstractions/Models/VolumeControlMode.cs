@@ -4,5 +4,6 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
     {
         Volume,
         Multiplier,
+        Single = Volume,
     }
 }
