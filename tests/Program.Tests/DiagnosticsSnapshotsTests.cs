@@ -96,7 +96,7 @@ public class DiagnosticsSnapshotsTests
         try
         {
             Assert.Equal("{0.5,12.346}", AlgoLatencyDiagnosticsBase.FormatGaps([[0, 0.5], [1, 12.345678]], 1));
-            Assert.Equal("{2,3,5}", AlgoLatencyDiagnosticsBase.FormatGaps([[1, 2], [3], [5, 6]], 1));
+            Assert.Equal("{3,4,5}", AlgoLatencyDiagnosticsBase.FormatGaps([[1, 2, 3], [4, 8], [5, 6, 7]], 2));
             Assert.Equal("{}", AlgoLatencyDiagnosticsBase.FormatGaps([], 0));
         }
         finally
