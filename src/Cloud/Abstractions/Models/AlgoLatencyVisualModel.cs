@@ -91,6 +91,9 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
             }
         }
 
+        /// <summary>
+        /// Copies the five options through the setters. A null source throws.
+        /// </summary>
         public void From(AlgoLatencyVisualModel source)
         {
             Deviation = source.Deviation;
