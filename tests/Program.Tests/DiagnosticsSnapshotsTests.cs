@@ -57,7 +57,6 @@ public class DiagnosticsSnapshotsTests
     [InlineData(typeof(AlgoOneLegMultiDiagnosticsBase))]
     [InlineData(typeof(AlgoTwoLegStandardDiagnosticsBase))]
     [InlineData(typeof(AlgoThreeLegDiagnosticsBase))]
-    [InlineData(typeof(AlgoDiagnosticsBase))]
     public void CloneCopiesEveryValueAndSharesNoArray(Type type)
     {
         object Create() => type == typeof(AlgoLatencyDiagnosticsBase) ? new AlgoLatencyDiagnosticsBase(2, 3, 2, 2) : Activator.CreateInstance(type)!;

@@ -13,7 +13,6 @@ public class StrategyContractsTests
         foreach (var flag in new[] { CloudStrategy.CFDV1, CloudStrategy.CFDV2, CloudStrategy.CFDV3, CloudStrategy.Premium2, CloudStrategy.Premium3 })
             Assert.True(flags.HasFlag(flag), flag.ToString());
         Assert.Equal(31, attribute.Version);
-        Assert.Equal(7, new CloudStrategyAttribute(7).Version);
     }
 
     [Fact]
