@@ -10,6 +10,7 @@ public class BinaryRecordsTests
         byte[] record = new VEncoder()
             .Add("héllo").Add(-42).Add(4000000000u).Add(-5000000000L).Add(18000000000000000000UL)
             .Add(3.25).Add((byte)200).Add(new byte[] { 1, 2, 3 }).Add((string)null).Add("")
+            .Add(new byte[0]).Add((byte[])null).Add(9)
             .ToArray();
 
         var decoder = new VDecoder(record);
@@ -23,13 +24,16 @@ public class BinaryRecordsTests
         Assert.Equal(new byte[] { 1, 2, 3 }, decoder.ReadData());
         Assert.Equal("", decoder.ReadString());
         Assert.Equal("", decoder.ReadString());
+        Assert.Empty(decoder.ReadData());
+        Assert.Empty(decoder.ReadData());
+        Assert.Equal(9, decoder.ReadInt());
         Assert.Null(decoder.ReadString());
     }
 
     [Fact]
     public void AReadPastTheEndFailsAndSoDoesEveryLaterRead()
     {
-        var encoder = new VEncoder().Add(7).Add(new byte[0]).Add(8);
+        var encoder = new VEncoder().Add(7).Add(8);
         byte[] record = encoder.ToArray();
         Assert.Equal(8, record.Length);
 

@@ -66,8 +66,14 @@ public class PipeMessagingTests
         Assert.False(client.Send(new byte[] { 1 }, 10000));
         Assert.Null(client.Response);
 
-        var again = new PipeMessageServer(name, Answer);
+        int calls = 0;
+        var again = new PipeMessageServer(name, (source, param, request, response) => throw new InvalidOperationException($"{++calls}"));
         Assert.True(again.WaitCreate(5000));
+        using (var silent = new System.IO.Pipes.NamedPipeClientStream(".", name))
+            silent.Connect(5000);
+        Assert.False(client.Send(new byte[] { 1 }, 10000));
+        Assert.Null(client.Response);
+        Assert.Equal(1, calls);
         again.Stop();
 
         Assert.False(new PipeMessageClient(".", PipeName()).Send(new byte[] { 1 }, 10000));

@@ -62,7 +62,9 @@ public class PipeMessageClient : MessageClient
 		asyncResult = pipeClient.BeginRead(b, 0, 4, null, pipeClient);
 		if (!WaitComplete(asyncResult))
 			return false;
-		pipeClient.EndRead(asyncResult);
+		// Zero bytes read means the server closed the pipe without a response.
+		if (pipeClient.EndRead(asyncResult) <= 0)
+			return false;
 
 		int length = BitConverter.ToInt32(b, 0);
 		// A zero length means an empty response, which still counts as success.

@@ -60,7 +60,12 @@ public class PipeMessageServer : MessageServer
 					pipeServer.Disconnect();
 					continue;
 				}
-				pipeServer.EndRead(asyncResult);
+				// Zero bytes read means the client closed the pipe without a request.
+				if (pipeServer.EndRead(asyncResult) <= 0)
+				{
+					pipeServer.Disconnect();
+					continue;
+				}
 
 				int length = BitConverter.ToInt32(request, 0);
 				if (!ReadBlock(pipeServer, length, out request))

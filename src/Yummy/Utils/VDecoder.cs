@@ -50,7 +50,7 @@ public class VDecoder
 	private int ReadDataSrv(int length)
 	{
 		int value = pos;
-		if (pos + length <= dataSize)
+		if (length >= 0 && length <= dataSize - pos)
 			pos += length;
 		else
 		{

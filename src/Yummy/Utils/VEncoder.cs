@@ -30,9 +30,8 @@ public class VEncoder
 
 	public VEncoder Add(byte[] data)
 	{
-		// Null or empty arrays write nothing, not even a length.
-		if (data == null || data.Length == 0)
-			return this;
+		// Null and empty arrays write a zero length, which decodes as an empty array.
+		data ??= [];
 
 		byte[] b = BitConverter.GetBytes(data.Length);
 		this.data.AddRange(b);

@@ -169,13 +169,13 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
 
         /// <summary>
         /// Turns Title into a string usable in a path. Title must not be null, because Trim would
-        /// throw. Path.GetInvalidPathChars returns a different set on each operating system, so the
+        /// throw. Path.GetInvalidFileNameChars returns a different set on each operating system, so the
         /// result can differ between platforms.
         /// </summary>
         public string StrategyTitleToPath()
         {
             string result = _Title.Trim();
-            char[] invalid = Path.GetInvalidPathChars();
+            char[] invalid = Path.GetInvalidFileNameChars();
             foreach (var c in invalid)
             {
                 // Each invalid character is replaced by a space rather than removed, so the words
