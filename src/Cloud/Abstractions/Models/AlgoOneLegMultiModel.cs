@@ -159,13 +159,13 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// The setter compares references, so assigning a different object with equal content still
         /// raises a notification.
         /// </summary>
-        public SessionControllerModel SessionControl { get { return _SessionControl; } set { if ((object)_SessionControl != value) { _SessionControl = value; OnPropertyChanged(nameof(SessionControl)); } } }
+        public SessionControllerModel SessionControl { get { return _SessionControl; } set { if (_SessionControl != value) { _SessionControl = value; OnPropertyChanged(nameof(SessionControl)); } } }
 
         private ExecutionControlModel _ExecutionControl = new ExecutionControlModel();
-        public ExecutionControlModel ExecutionControl { get { return _ExecutionControl; } set { if ((object)_ExecutionControl != value) { _ExecutionControl = value; OnPropertyChanged(nameof(ExecutionControl)); } } }
+        public ExecutionControlModel ExecutionControl { get { return _ExecutionControl; } set { if (_ExecutionControl != value) { _ExecutionControl = value; OnPropertyChanged(nameof(ExecutionControl)); } } }
 
         private SlippageControlModel _SlippageControl = new SlippageControlModel();
-        public SlippageControlModel SlippageControl { get { return _SlippageControl; } set { if ((object)_SlippageControl != value) { _SlippageControl = value; OnPropertyChanged(nameof(SlippageControl)); } } }
+        public SlippageControlModel SlippageControl { get { return _SlippageControl; } set { if (_SlippageControl != value) { _SlippageControl = value; OnPropertyChanged(nameof(SlippageControl)); } } }
 
         private double _Volume;
         [DisplayFormat(DataFormatString = "F5")]
@@ -196,7 +196,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         public double VolumeStep { get { return _VolumeStep; } set { if (_VolumeStep != value) { _VolumeStep = value; OnPropertyChanged(nameof(VolumeStep)); } } }
 
         private AutoShifterModel _Shifter = new AutoShifterModel();
-        public AutoShifterModel Shifter { get { return _Shifter; } set { if ((object)_Shifter != value) { _Shifter = value; OnPropertyChanged(nameof(Shifter)); } } }
+        public AutoShifterModel Shifter { get { return _Shifter; } set { if (_Shifter != value) { _Shifter = value; OnPropertyChanged(nameof(Shifter)); } } }
 
         /// <summary>
         /// Spread averaging defaults to a period of 10 ticks or 1000 ms, with the period type set
@@ -209,7 +209,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
             PeriodType = AveragerPeriodTypes.Both,
             WaitingToBeFilled = false,
         };
-        public AveragerModel SpreadAveraging { get { return _SpreadAveraging; } set { if ((object)_SpreadAveraging != value) { _SpreadAveraging = value; OnPropertyChanged(nameof(SpreadAveraging)); } } }
+        public AveragerModel SpreadAveraging { get { return _SpreadAveraging; } set { if (_SpreadAveraging != value) { _SpreadAveraging = value; OnPropertyChanged(nameof(SpreadAveraging)); } } }
 
         private bool _UseMaxSpreadFast;
         [Display(Name = "Use Max Spread Fast")]
