@@ -33,8 +33,7 @@ public class VEncoder
 		// Null and empty arrays write a zero length, which decodes as an empty array.
 		data ??= [];
 
-		byte[] b = BitConverter.GetBytes(data.Length);
-		this.data.AddRange(b);
+		this.data.AddRange(BitConverter.GetBytes(data.Length));
 		this.data.AddRange(data);
 
 

@@ -175,8 +175,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         public string StrategyTitleToPath()
         {
             string result = _Title.Trim();
-            char[] invalid = Path.GetInvalidFileNameChars();
-            foreach (var c in invalid)
+            foreach (var c in Path.GetInvalidFileNameChars())
             {
                 // Each invalid character is replaced by a space rather than removed, so the words
                 // on either side stay apart.

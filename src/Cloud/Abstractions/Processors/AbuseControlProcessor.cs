@@ -23,9 +23,8 @@ public class AbuseControlProcessor
 	{
 		while (orders.Count > 0)
 		{
-			var dt = orders.Peek();
 			// An order exactly WindowSeconds old still counts.
-			if ((time - dt).TotalSeconds <= model.WindowSeconds)
+			if ((time - orders.Peek()).TotalSeconds <= model.WindowSeconds)
 				break;
 			orders.Dequeue();
 		}

@@ -34,10 +34,9 @@ public class QuotesControlProcessor
 		this.model.From(model);
 		this.connectorNumbers = connectorNumbers.ToArray();
 
-		var maxConnectorNumber = connectorNumbers.Max();
 		// Indexed by connector number, so numbers must be non-negative and Process must get no
 		// higher number. An empty array throws in Max.
-		times = new DateTime[maxConnectorNumber + 1];
+		times = new DateTime[connectorNumbers.Max() + 1];
 
 		for (int i = 0; i < times.Length; i++)
 			times[i] = DateTime.MinValue;
@@ -49,8 +48,7 @@ public class QuotesControlProcessor
 		bool has = false;
 		for (int i = 0; i < connectorNumbers.Length; i++)
 		{
-			var cno = connectorNumbers[i];
-			if ((time - times[cno]).TotalSeconds >= model.MaximumPausePeriodSec)
+			if ((time - times[connectorNumbers[i]]).TotalSeconds >= model.MaximumPausePeriodSec)
 			{
 				has = true;
 				break;

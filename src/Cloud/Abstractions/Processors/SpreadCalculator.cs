@@ -10,8 +10,6 @@ public class SpreadCalculator
 		bool useMax, int maxSpread, bool useMaxAv, int maxAvSpread,
 		bool useMin, int minSpread, bool useMinAv, int minAvSpread)
 	{
-		bool ok = true;
-
 		if (useMax && spread > maxSpread)
 			return false;
 		if (useMaxAv && avSpread > maxAvSpread)
@@ -27,7 +25,7 @@ public class SpreadCalculator
 		if (useMinAv && avSpread < minAvSpread)
 			return false;
 
-		return ok;
+		return true;
 	}
 
 }
