@@ -10,9 +10,9 @@ public class AsyncOperation : IAsyncOperation
 {
 	private Thread thread;
 	private readonly ManualResetEvent threadStopped = new(true);
-	private readonly ManualResetEvent cancellationReqired = new(false);
+	private readonly ManualResetEvent cancellationRequired = new(false);
 
-	protected bool IsCancellationRequired => cancellationReqired.WaitOne(0);
+	protected bool IsCancellationRequired => cancellationRequired.WaitOne(0);
 
 	protected bool WaitAsyncComplete(IAsyncResult result, int msCheckingDelay = 0)
 	{
@@ -63,14 +63,14 @@ public class AsyncOperation : IAsyncOperation
 
 	public void Stop()
 	{
-		cancellationReqired.Set();
+		cancellationRequired.Set();
 		Wait();
 	}
 	public void Start(ThreadStart process)
 	{
 		if (IsCompleted)
 		{
-			cancellationReqired.Reset();
+			cancellationRequired.Reset();
 			threadStopped.Reset();
 			thread = new Thread(() =>
 			{

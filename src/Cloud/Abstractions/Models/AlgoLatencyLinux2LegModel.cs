@@ -45,7 +45,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// may be off in the last bits). A negative Digits gives a point above 1, for example -2
         /// gives 100.
         /// </summary>
-        private void CalclInternalPoint()
+        private void CalculateInternalPoint()
         {
             if (_digits_ != _Digits)
             {
@@ -66,7 +66,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
             {
                 // Recomputes here, on read, so a Digits change made through the setter or by the
                 // serializer is always reflected without a hook in the setter.
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _point_;
             }
         }
@@ -80,7 +80,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         {
             get
             {
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _pointInv_;
             }
         }

@@ -50,7 +50,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
 		/// setter does not do this itself, so this check is what keeps the cache current. Example:
 		/// Digits 5 gives a point of 0.00001 and an inverse of 100000.
 		/// </summary>
-		void CalclInternalPoint()
+		void CalculateInternalPoint()
 		{
 			if (_digits_ != _Digits)
 			{
@@ -72,7 +72,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
 		{
 			get
 			{
-				CalclInternalPoint();
+				CalculateInternalPoint();
 				return _point_;
 			}
 		}
@@ -82,7 +82,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
 		{
 			get
 			{
-				CalclInternalPoint();
+				CalculateInternalPoint();
 				return _pointInv_;
 			}
 		}

@@ -12,8 +12,8 @@ using System.Xml.Serialization;
 public class AlgoOneLegHiddenModel : BaseModel
 {
     /// <summary>
-    /// Cached 10^-Digits. It is only valid after CalclInternalPoint has run, which both getters do
-    /// first.
+    /// Cached 10^-Digits. It is only valid after CalculateInternalPoint has run, which both
+    /// getters do first.
     /// </summary>
     double _point_;
     [XmlIgnore]
@@ -21,7 +21,7 @@ public class AlgoOneLegHiddenModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
 
             return _point_;
         }
@@ -37,7 +37,7 @@ public class AlgoOneLegHiddenModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
 
             return _pointInv_;
         }
@@ -47,7 +47,7 @@ public class AlgoOneLegHiddenModel : BaseModel
     /// Recomputes the cached point values only when Digits differs from the digits last used.
     /// Changing Digits therefore takes effect on the next read of Point_ or PointInv_.
     /// </summary>
-    void CalclInternalPoint()
+    void CalculateInternalPoint()
     {
         // Comparing against the last-used digits means a cached Math.Pow result is reused until
         // Digits changes.

@@ -121,7 +121,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// reads cost one integer compare. For example, Digits 5 gives a point of 0.00001 and an
         /// inverse of 100000.
         /// </summary>
-        private void CalclInternalPoint()
+        private void CalculateInternalPoint()
         {
             if (_digits_ != _Digits)
             {
@@ -136,13 +136,13 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// digit count.
         /// </summary>
         [XmlIgnore]
-        public double Point_ { get { CalclInternalPoint(); return _point_; } }
+        public double Point_ { get { CalculateInternalPoint(); return _point_; } }
         /// <summary>
         /// Multiplying a price difference by this turns it into points. For example, 0.00015 ×
         /// 100000 = 15 pt at five digits.
         /// </summary>
         [XmlIgnore]
-        public double PointInv_ { get { CalclInternalPoint(); return _pointInv_; } }
+        public double PointInv_ { get { CalculateInternalPoint(); return _pointInv_; } }
 
         private int _SlotsCount;
         [Display(Name = "Slots Count")]

@@ -30,7 +30,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// Recomputes the point size only when Digits has changed since the last read, so repeated
         /// reads are cheap. With Digits = 5, point is 0.00001 and its inverse is 100000.
         /// </summary>
-        private void CalclInternalPoint()
+        private void CalculateInternalPoint()
         {
             // Compares against the backing field so the cache tracks every Digits change,
             // including ones made while the model is loaded.
@@ -54,7 +54,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         {
             get
             {
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _point_;
             }
         }
@@ -64,7 +64,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         {
             get
             {
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _pointInv_;
             }
         }

@@ -49,7 +49,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         /// Same lazy cache as the three-leg model. Digits = 5 gives a point of 0.00001 and an
         /// inverse of 100000.
         /// </summary>
-        private void CalclInternalPoint()
+        private void CalculateInternalPoint()
         {
             if (_digits_ != _Digits)
             {
@@ -67,7 +67,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         {
             get
             {
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _point_;
             }
         }
@@ -77,7 +77,7 @@ namespace Braritro.Private7.Cloud.Abstractions.Models
         {
             get
             {
-                CalclInternalPoint();
+                CalculateInternalPoint();
                 return _pointInv_;
             }
         }

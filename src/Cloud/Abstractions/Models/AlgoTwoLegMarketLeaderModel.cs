@@ -14,7 +14,7 @@ public class AlgoTwoLegMarketLeaderModel : BaseModel
 {
     /// <summary>
     /// Cached point size for the current Digits, kept out of XML and rebuilt lazily by
-    /// CalclInternalPoint.
+    /// CalculateInternalPoint.
     /// </summary>
     private double _point_ = 0;
     private double _pointInv_ = 0;
@@ -99,7 +99,7 @@ public class AlgoTwoLegMarketLeaderModel : BaseModel
     /// Recomputes the point size only when Digits changed since the last read. Example: Digits 5
     /// gives point 0.00001 and inverse 100000; Digits 0 gives point 1 and inverse 1.
     /// </summary>
-    private void CalclInternalPoint()
+    private void CalculateInternalPoint()
     {
         if (_digits_ != _Digits)
         {
@@ -121,7 +121,7 @@ public class AlgoTwoLegMarketLeaderModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
             return _point_;
         }
     }
@@ -131,7 +131,7 @@ public class AlgoTwoLegMarketLeaderModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
             return _pointInv_;
         }
     }

@@ -75,7 +75,7 @@ public class AlgoTwoLegStandardModel : BaseModel
     /// Rebuilds the cached point only when Digits changed. Example: Digits 3 gives point 0.001 and
     /// inverse 1000.
     /// </summary>
-    private void CalclInternalPoint()
+    private void CalculateInternalPoint()
     {
         if (_digits_ != _Digits)
         {
@@ -90,7 +90,7 @@ public class AlgoTwoLegStandardModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
             return _point_;
         }
     }
@@ -100,7 +100,7 @@ public class AlgoTwoLegStandardModel : BaseModel
     {
         get
         {
-            CalclInternalPoint();
+            CalculateInternalPoint();
             return _pointInv_;
         }
     }

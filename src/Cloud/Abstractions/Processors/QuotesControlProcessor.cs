@@ -45,19 +45,19 @@ public class QuotesControlProcessor
 	{
 		times[connectorNo] = time;
 
-		bool has = false;
+		bool anyConnectorQuiet = false;
 		for (int i = 0; i < connectorNumbers.Length; i++)
 		{
 			if ((time - times[connectorNumbers[i]]).TotalSeconds >= model.MaximumPausePeriodSec)
 			{
-				has = true;
+				anyConnectorQuiet = true;
 				break;
 			}
 		}
 
 		if (mode == Mode.Pause)
 		{
-			if (!has)
+			if (!anyConnectorQuiet)
 			{
 				mode = Mode.QuotesAreGoing;
 				lastModeSwitchTime = time;
@@ -65,7 +65,7 @@ public class QuotesControlProcessor
 		}
 		else
 		{
-			if (has)
+			if (anyConnectorQuiet)
 			{
 				mode = Mode.Pause;
 				lastModeSwitchTime = time;
