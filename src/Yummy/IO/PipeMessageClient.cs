@@ -59,7 +59,7 @@ public class PipeMessageClient : MessageClient
 
 
 		b = new byte[4];
-		asyncResult = pipeClient.BeginRead(b, 0, 4, null, pipeClient);
+		asyncResult = pipeClient.BeginRead(b, 0, b.Length, null, pipeClient);
 		if (!WaitComplete(asyncResult))
 			return false;
 		// Zero bytes read means the server closed the pipe without a response.
